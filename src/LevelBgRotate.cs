@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class LevelBgRotate : MonoBehaviour 
+{
+	void Start () 
+	{
+	}
+	
+	void Update () 
+	{
+	}
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+using System.Xml;
+using System.Xml.XPath;
+
+public class LoadXmlData : MonoBehaviour
+{
+	public Dictionary<string, string> gameSaveFields;
+	
+	public TextAsset GameAsset; 
+	
+	//This is a singleton for the XML data loader
+	public static LoadXmlData instance = null;
+	
+	void Awake()
+	{
+		instance = this;
+	}
+	public void init()
+	{
+		gameSaveFields = new Dictionary <string, string>();
+	}
+	
+	// reset this class
+	public void reset()
+	{
+		gameSaveFields = null;
+		gameSaveFields = new Dictionary <string, string>();
+	}
+	
+	/// <summary>
+	/// Each direct child of the root becomes one entry, mapping element name to inner text. Call
+	/// init or reset first. A repeated element name, or a second call without reset, throws on the
+	/// duplicate key.
+	/// </summary>
+	public void GetLevel()
+	{
+		XmlDocument xmlDoc = new XmlDocument();
+		xmlDoc.LoadXml(GameAsset.text);
+		XmlElement elm = xmlDoc.DocumentElement;
+		XmlNodeList nodes = elm.ChildNodes;
+
+		int[] intarr = new int[nodes.Count];
+		foreach (XmlNode childnode in nodes)
+		{
+			gameSaveFields.Add (childnode.Name,childnode.InnerText);
+		}
+		
+	}
+	public string GetData(string strField)
+	{
+		// A field that is not loaded throws KeyNotFoundException.
+		string outStr= (string)gameSaveFields[strField] ;// reading the var.
+	
+		return (outStr);
+	}
+	
+}

@@ -486,7 +486,7 @@ public class GamePlay : MonoBehaviour {
 	
 	
 	
-		if (UIManager.uiInstance.CURRENTMODE == Modes.GAMEPLAY) {
+		if (UIManager.uiInstance.CURRENTMODE == Modes.PLAYMODE) {
 			bottomLeftRef = Camera.main.ViewportToWorldPoint (new Vector3 (0, 0, 0));
 			bottomRightRef = Camera.main.ViewportToWorldPoint (new Vector3 (1, 0, 0));
 			topLeftRef = Camera.main.ViewportToWorldPoint (new Vector3 (0, 1, 0));

@@ -4,14 +4,19 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.XPath;
 
-public class LoadXmlData : MonoBehaviour
+public class LevelInformation : MonoBehaviour
 {
 	public Dictionary<string, string> gameSaveFields;
 	
 	public TextAsset GameAsset; 
 	
+	/// <summary>
+	/// The cells of the current level, each {row, column, layer}, in the order the level lists them.
+	/// </summary>
+	public List<int[]> levelArrayValues = new List<int[]>();
+	
 	//This is a singleton for the XML data loader
-	public static LoadXmlData instance = null;
+	public static LevelInformation instance = null;
 	
 	void Awake()
 	{
@@ -56,4 +61,19 @@ public class LoadXmlData : MonoBehaviour
 		return (outStr);
 	}
 	
+	/// <summary>
+	/// Reads the level element of that name ("K1", "E7", "H30") into levelArrayValues. Its text is
+	/// cells "row,column,layer" joined by ';'. Works after init and on a fresh instance alike.
+	/// </summary>
+	public void switchLevel(string levelName)
+	{
+		reset();
+		GetLevel();
+		levelArrayValues = new List<int[]>();
+		foreach (string cell in GetData(levelName).Split(';'))
+		{
+			string[] rowColumnLayer = cell.Split(',');
+			levelArrayValues.Add(new int[] { int.Parse(rowColumnLayer[0]), int.Parse(rowColumnLayer[1]), int.Parse(rowColumnLayer[2]) });
+		}
+	}
 }

@@ -68,7 +68,7 @@ namespace Host
 				GameObject tile = Make("helpTile" + i, ui.HelpScroll);
 				HelpTiltScript tilt = tile.AddComponent<HelpTiltScript>();
 				tilt.tiltBool = true;
-				tilt.nextTileNames = new[] { "candy" + i, "candy" + (i + 3), "candy" + (i + 6) };
+				tilt.nextTileNames = new[] { "candy" + (i + 3), "candy" + (i + 6), "candy" + i };
 				Make("helpTileSprite" + i, tile).AddComponent<UISprite>().spriteName = "candy" + i;
 			}
 			ui.BottomTopHelp = Window("BottomTopHelp", root);

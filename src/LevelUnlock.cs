@@ -234,23 +234,21 @@ public class LevelUnlock : MonoBehaviour {
 					int cnadystars = int.Parse(r3[1]);
 					switch(cnadystars)
 					{
-					// Here some slots get their sprite before being activated. The final state is
-					// the same as in the other modes.
 					case 1:
 						starGOB[0].SetActive(true);
 						starGOB[0].GetComponentInChildren<UISprite>().spriteName="Candystar";
-						starGOB[1].GetComponentInChildren<UISprite>().spriteName="CnadyStatEmpty";
 						starGOB[1].SetActive(true);
-						starGOB[2].GetComponentInChildren<UISprite>().spriteName="CnadyStatEmpty";
+						starGOB[1].GetComponentInChildren<UISprite>().spriteName="CnadyStatEmpty";
 						starGOB[2].SetActive(true);
+						starGOB[2].GetComponentInChildren<UISprite>().spriteName="CnadyStatEmpty";
 						break;
 					case 2:
 						starGOB[0].SetActive(true);
 						starGOB[0].GetComponentInChildren<UISprite>().spriteName="Candystar";
 						starGOB[1].SetActive(true);
 						starGOB[1].GetComponentInChildren<UISprite>().spriteName="Candystar";
-						starGOB[2].GetComponentInChildren<UISprite>().spriteName="CnadyStatEmpty";
 						starGOB[2].SetActive(true);
+						starGOB[2].GetComponentInChildren<UISprite>().spriteName="CnadyStatEmpty";
 						break;
 					case 3:
 						starGOB[0].SetActive(true);

@@ -69,8 +69,8 @@ namespace Host
 				Mouse(Number(words, 3), Number(words, 4), EventType.MouseUp);
 				break;
 			case "pinch":
-				float half = Number(words, 1) / 20;
-				Touches(new Vector2(590, 360), new Vector2(-half, 0), new Vector2(690, 360), new Vector2(half, 0));
+				float half = Number(words, 1) / 20, apart = 50 + Math.Max(0, -Number(words, 1) / 2);
+				Touches(new Vector2(640 - apart, 360), new Vector2(-half, 0), new Vector2(640 + apart, 360), new Vector2(half, 0));
 				break;
 			case "touch":
 				Vector2 from = new Vector2(Number(words, 1), Number(words, 2));
@@ -158,11 +158,16 @@ namespace Host
 			Input.touches.Clear();
 		}
 
+		/// <summary>A frame that loads a scene is followed by the new scene's first frame, as the screen would show it.</summary>
 		static void Frame()
 		{
-			Engine.Frame();
+			bool loaded = Engine.Frame();
 			Input.mouseButtonDown = false;
 			Input.keyDown = KeyCode.None;
+			if (loaded)
+			{
+				Engine.Frame();
+			}
 		}
 
 		/// <summary>The object's name and what the screen would show of it.</summary>

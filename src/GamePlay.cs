@@ -186,12 +186,12 @@ public class GamePlay : MonoBehaviour {
 		int levelTilesNo = allTiles.Length;
 		
 		
-		if (UIManager.currentLevelName == "KIDDIE") {
+		if (UIManager.currentModeName == "KIDDIE") {
 			levelTilesNo = allTiles.Length/3;
 		}
 		
 		
-		if (UIManager.currentLevelName == "EASY") {
+		if (UIManager.currentModeName == "EASY") {
 			levelTilesNo = allTiles.Length/2;
 		}
 		

@@ -72,8 +72,8 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>One frame: Start, Update, coroutines, OnGUI for each input event, then a pending LoadLevel.</summary>
-		public static void Frame()
+		/// <summary>One frame: Start, Update, coroutines, OnGUI for each input event, then a pending LoadLevel (true when one took effect).</summary>
+		public static bool Frame()
 		{
 			Time.time += Time.deltaTime;
 			List<Behaviour> live = Behaviours();
@@ -116,12 +116,14 @@ namespace UnityEngine
 				}
 			}
 			guiEvents.Clear();
-			if (pendingLevel != null)
+			if (pendingLevel == null)
 			{
-				string level = pendingLevel;
-				pendingLevel = null;
-				Load(level);
+				return false;
 			}
+			string level = pendingLevel;
+			pendingLevel = null;
+			Load(level);
+			return true;
 		}
 
 		static List<Behaviour> Behaviours()

@@ -86,6 +86,7 @@ namespace Host
 			top.inPos = Make("inPos", root);
 			top.outPos = Make("outPos", root);
 			top.outPos.transform.position = new Vector3(0, 2, 0);
+			ui.hudTopRoot.transform.position = top.outPos.transform.position;
 			ui.hudTopRight = Window("hudTopRight", ui.hudTopRoot, "PAUSE", "HELPHUD");
 			ui.hudtopLeft = Window("hudtopLeft", ui.hudTopRoot);
 			ui.StarBarSprite = Make("StarBarSprite", ui.hudtopLeft).AddComponent<UISprite>();

@@ -274,6 +274,7 @@ public class PlayTests
 		Assert.True(hud.IsPlaying("hudBtmleft"));
 		Player.Run("tap 100 700");
 		Assert.True(hud.IsPlaying("hudBtmright"));
+		Player.Run("wait 2");
 		Assert.Equal(0f, UI.hudTopRoot.transform.position.y, 2);
 	}
 

@@ -18,7 +18,6 @@ namespace UnityEngine
 		/// <summary>Exceptions that scripts threw, as Unity logs them and goes on.</summary>
 		public static readonly List<Exception> errors = new List<Exception>();
 		public static bool quit;
-		public static string loadedLevel;
 		internal static string pendingLevel;
 		internal static bool building;
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -37,16 +36,9 @@ namespace UnityEngine
 			}
 			scene.Clear();
 			coroutines.Clear();
-			loadedLevel = level;
 			building = true;
-			try
-			{
-				builders[level]();
-			}
-			finally
-			{
-				building = false;
-			}
+			builders[level]();
+			building = false;
 			Wake(new List<GameObject>(scene));
 		}
 
@@ -75,7 +67,6 @@ namespace UnityEngine
 		/// <summary>One frame: Start, Update, coroutines, OnGUI for each input event, then a pending LoadLevel (true when one took effect).</summary>
 		public static bool Frame()
 		{
-			Time.time += Time.deltaTime;
 			List<Behaviour> live = Behaviours();
 			foreach (Behaviour b in live)
 			{

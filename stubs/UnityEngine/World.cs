@@ -346,7 +346,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime = 1f / 30;
-		public static float time;
 	}
 
 	public static class Application

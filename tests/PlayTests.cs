@@ -97,7 +97,7 @@ public class PlayTests
 		Player.ClearBoard();
 		Assert.Equal(1, Advertisement.shows);
 		Assert.False(Player.Shown("NEXTLEVEL"));
-		Assert.Equal("f", PlayerPrefs.GetString("E31") == "" ? "f" : PlayerPrefs.GetString("E31"));
+		Assert.Equal("", PlayerPrefs.GetString("E31"));
 	}
 
 	[Fact]

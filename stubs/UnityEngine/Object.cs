@@ -52,6 +52,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		internal readonly List<Component> components = new List<Component>();
 		internal bool active = true;
+		internal readonly bool inScene = !Prefab.making;
 		public readonly Transform transform;
 
 		/// <summary>A scene object; while the host makes prefabs (Prefab), an asset outside the scene.</summary>
@@ -61,7 +62,7 @@ namespace UnityEngine
 			transform = new Transform();
 			transform.gameObject = this;
 			components.Add(transform);
-			if (!Prefab.making)
+			if (inScene)
 			{
 				Engine.scene.Add(this);
 			}
@@ -82,7 +83,7 @@ namespace UnityEngine
 		{
 			bool was = activeInHierarchy;
 			active = value;
-			if (!was && activeInHierarchy && !Engine.building && Engine.scene.Contains(this))
+			if (!was && activeInHierarchy && !Engine.building && inScene && !destroyed)
 			{
 				Enable(this);
 			}
@@ -131,7 +132,7 @@ namespace UnityEngine
 				}
 			}
 			components.Add(c);
-			if (!Engine.building && Engine.scene.Contains(this))
+			if (!Engine.building && inScene && !destroyed)
 			{
 				Engine.Call(c, "Awake");
 				if (activeInHierarchy)

@@ -40,10 +40,11 @@ namespace Host
 			case "click":
 			case "press":
 			case "release":
-				GameObject button = Active(line.Trim().Substring(words[0].Length).Trim());
+				string name = line.Trim().Substring(words[0].Length).Trim();
+				GameObject button = Active(name);
 				if (button == null)
 				{
-					return "no active object named " + line.Trim().Substring(words[0].Length).Trim() + "\n";
+					return "no active object named " + name + "\n";
 				}
 				if (words[0] != "release")
 				{

@@ -10,7 +10,12 @@ namespace UnityEngine
 	public class Object
 	{
 		static int lastId;
-		internal int instanceId = ++lastId;
+		internal int instanceId = NextId();
+
+		internal static int NextId()
+		{
+			return ++lastId;
+		}
 		internal bool destroyed;
 		public string name = "";
 
@@ -165,10 +170,11 @@ namespace UnityEngine
 			T found = GetComponent<T>();
 			foreach (Transform child in transform.children)
 			{
-				if (found == null)
+				if (found != null)
 				{
-					found = child.gameObject.GetComponentInChildren<T>();
+					return found;
 				}
+				found = child.gameObject.GetComponentInChildren<T>();
 			}
 			return found;
 		}
@@ -255,7 +261,7 @@ namespace UnityEngine
 		internal virtual Component Copy()
 		{
 			Component c = (Component)MemberwiseClone();
-			c.instanceId = new Object().instanceId;
+			c.instanceId = NextId();
 			return c;
 		}
 	}

@@ -495,6 +495,7 @@ public class UIManager : MonoBehaviour
                 MenuWindow.SetActive(true);
                 MenuBgWindow.SetActive(true);
                 OptionsWindow.SetActive(false);
+                currentScreenName = "MENU";
                 break;
             case "SHOPMM":
                 MenuWindow.SetActive(false);
@@ -805,10 +806,12 @@ public class UIManager : MonoBehaviour
                 OptionsWindow.SetActive(true);
                 PlayerPrefs.SetString("INIT", "f");
                 setReset();
+                currentScreenName = "OPTIONS";
                 break;
             case "ResetNo":
                 ResetWindow.SetActive(false);
                 OptionsWindow.SetActive(true);
+                currentScreenName = "OPTIONS";
                 break;
             case "HELP":
                 OptionsWindow.SetActive(false);
@@ -1780,7 +1783,7 @@ public class UIManager : MonoBehaviour
     }
     private void exitNoClicked(GameObject go)
     {
-        uiInstance.CURRENTMODE = Modes.PAUSEMODE;
+        uiInstance.CURRENTMODE = Modes.MENUMODE;
         ConformationScreen.SetActive(false);
     }
 

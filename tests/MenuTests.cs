@@ -42,9 +42,16 @@ public class MenuTests
 		Assert.True(Player.Shown("ModeWindow") && !Player.Shown("EasyWindow") && !Player.Shown("1"));
 		Player.Run("key Escape", "key Escape");
 		Assert.True(Player.Shown("ConformationScreen"));
-		Player.Run("click ConfrmNo");
+		Player.Run("click ConfrmNo", "click PLAY", "click HARD", "drag 900 300 300 300");
 		Assert.False(Player.Shown("ConformationScreen"));
-		Player.Run("key Escape", "click ConfrmYes");
+		Assert.Equal("SCREENTWO", UIManager.currentScreenNo);
+		Player.Run("click LEVELSTOHARD", "click MODETOMENU", "click OPTIONS", "click RESET", "click ResetNo", "key Escape");
+		Assert.True(Player.Shown("MenuWindow") && !Player.Shown("OptionsWindow"));
+		Player.Run("key Escape");
+		Assert.True(Player.Shown("ConformationScreen"));
+		Player.Run("click ConfrmNo", "click OPTIONS", "click OPTIONSTOMENU", "key Escape");
+		Assert.True(Player.Shown("ConformationScreen"));
+		Player.Run("click ConfrmYes");
 		Assert.True(Engine.quit);
 	}
 

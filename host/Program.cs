@@ -196,14 +196,35 @@ namespace Host
 			{
 				line.AppendFormat(CultureInfo.InvariantCulture, " camera {0} size {1:F2}", go.transform.position, camera.orthographicSize);
 			}
+			Animation animation = go.GetComponent<Animation>();
+			Quaternion rotation = go.transform.rotation;
+			double turned = Math.Round(Math.IEEERemainder(2 * Math.Atan2(rotation.z, rotation.w) * 180 / Math.PI, 360));
+			Vector3 scale = go.transform.localScale;
 			if (audio != null)
 			{
 				line.Append(audio.isPlaying ? " audio playing" : " audio stopped").Append(audio.mute ? " muted" : "");
+				foreach (AudioClip oneShot in audio.oneShots)
+				{
+					line.Append(" sound " + oneShot.name);
+				}
+				audio.oneShots.Clear();
 			}
-			if (go.GetComponent<BoxCollider>() != null && Camera.main != null)
+			if (animation != null && animation.lastPlayed != null)
+			{
+				line.Append(" animation " + animation.lastPlayed);
+			}
+			if ((go.GetComponent<BoxCollider>() != null || go.renderer != null || go.GetComponent<HudTopMoveOut>() != null) && Camera.main != null)
 			{
 				Vector3 pixel = Camera.main.WorldToScreenPoint(go.transform.position);
 				line.AppendFormat(CultureInfo.InvariantCulture, " at {0:F0} {1:F0}", pixel.x, pixel.y);
+			}
+			if (turned != 0)
+			{
+				line.AppendFormat(CultureInfo.InvariantCulture, " turned {0}", turned);
+			}
+			if (scale.x != 1 || scale.y != 1 || scale.z != 1)
+			{
+				line.AppendFormat(CultureInfo.InvariantCulture, " scale {0:F2}", scale.x);
 			}
 			return line.ToString();
 		}

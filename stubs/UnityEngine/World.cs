@@ -92,13 +92,14 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Keeps whether it plays and the last one-shot clip.</summary>
+	/// <summary>Keeps whether it plays, the last one-shot clip and the one-shots that the host's show has not printed.</summary>
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public bool mute;
 		public bool isPlaying;
 		public AudioClip lastOneShot;
+		internal readonly List<AudioClip> oneShots = new List<AudioClip>();
 
 		public void Play()
 		{
@@ -113,6 +114,7 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip oneShot)
 		{
 			lastOneShot = oneShot;
+			oneShots.Add(oneShot);
 		}
 	}
 
@@ -141,6 +143,7 @@ namespace UnityEngine
 		readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
 		AnimationClip playing;
 		float playTime;
+		internal string lastPlayed;
 
 		public void AddClip(AnimationClip added, string newName)
 		{
@@ -155,6 +158,7 @@ namespace UnityEngine
 			}
 			playing = clips[animationName];
 			playTime = 0;
+			lastPlayed = animationName;
 			return true;
 		}
 

@@ -828,8 +828,8 @@ public class GamePlay : MonoBehaviour {
 						tileTouch = true;
 						selectedGlowGOB.transform.position = new Vector3 (0, -30f, 0);
 						
-						Vector3 top = posGOB [splitPosClicked [0], splitPosClicked [1] - 2, splitPosClicked [2]];
-						Vector3 bottom = posGOB [splitPosClicked [0], splitPosClicked [1] + 2, splitPosClicked [2]];
+						Vector3 top = posGOB [splitPosClicked [0], Mathf.Clamp (splitPosClicked [1] - 2, 0, posGOB.GetLength (1) - 1), splitPosClicked [2]];
+						Vector3 bottom = posGOB [splitPosClicked [0], Mathf.Clamp (splitPosClicked [1] + 2, 0, posGOB.GetLength (1) - 1), splitPosClicked [2]];
 						
 						
 						if (currentPosGOB.ContainsKey (top)) {
@@ -866,7 +866,7 @@ public class GamePlay : MonoBehaviour {
 					
 					if (trueGOB [i, j, k]) {
 						// The top layer has no layer above, so it skips the cover test.
-						if (i + 1 <= trueGOB.GetLength (0) && i - 1 >= 0 && j - 1 >= 0 && j + 1 <= trueGOB.GetLength (1) && k + 1 < trueGOB.GetLength (2)) {
+						if (i + 1 < trueGOB.GetLength (0) && i - 1 >= 0 && j - 1 >= 0 && j + 1 < trueGOB.GetLength (1) && k + 1 < trueGOB.GetLength (2)) {
 							if (trueGOB [i - 1, j - 1, k + 1] || trueGOB [i - 1, j, k + 1] || trueGOB [i - 1, j + 1, k + 1] || trueGOB [i, j - 1, k + 1] || trueGOB [i, j, k + 1] || trueGOB [i, j + 1, k + 1] || trueGOB [i + 1, j - 1, k + 1] || trueGOB [i + 1, j, k + 1] || trueGOB [i + 1, j + 1, k + 1]) {
 							
 								currentPosGOB [posGOB [i, j, k]].renderer.material.color = Color.grey;
@@ -884,7 +884,7 @@ public class GamePlay : MonoBehaviour {
 						}
 						
 					
-						if (i + 1 <= trueGOB.GetLength (0) && j + 2 <= trueGOB.GetLength (1) && i - 1 >= 0 && j - 2 >= 0) {
+						if (i + 1 < trueGOB.GetLength (0) && j + 2 < trueGOB.GetLength (1) && i - 1 >= 0 && j - 2 >= 0) {
 							if ((trueGOB [i - 1, j - 2, k] || trueGOB [i, j - 2, k] || trueGOB [i + 1, j - 2, k])) {
 								if (trueGOB [i - 1, j + 2, k] || trueGOB [i, j + 2, k] || trueGOB [i + 1, j + 2, k]) {
 									currentPosGOB [posGOB [i, j, k]].renderer.material.color = Color.gray;
@@ -896,10 +896,13 @@ public class GamePlay : MonoBehaviour {
 							} 
 							
 							
-						} else {
-							
+						} else if (currentPosGOB [posGOB [i, j, k]].renderer.material.color != Color.grey) {
+							// At the grid's edge the side test cannot look both ways, so a tile that
+							// the cover test left free is free.
 							currentPosGOB [posGOB [i, j, k]].renderer.material.color = Color.white;
 							unblockedGOB [i, j, k] = true;
+							if (!listGobHighlighted.Contains (currentPosGOB [posGOB [i, j, k]]))
+								listGobHighlighted.Add (currentPosGOB [posGOB [i, j, k]]);
 						}
 					   // With highlight mode off, blocked tiles are still recorded as blocked but
 					   // drawn white. The first pass with highlight mode on costs 0.4 of the star

@@ -64,7 +64,7 @@ public class HelpTiltScript : MonoBehaviour
 				// holds until the next step.
 				sec = 0;
 			}
-			if(sec2 == 10 && swapbool)
+			if(sec2 >= 10 && swapbool)
 			{
 				sec2 = 0;
 				if(indexForShiftTiles < nextTileNames.Length)

@@ -132,7 +132,7 @@ public class PinchZoom : TouchLogic {
 	{
 		Camera.mainCamera.orthographicSize+=0.05f;
 
-		float zoomValue = Camera.mainCamera.orthographicSize;
+		float zoomValue = Mathf.Clamp(Camera.mainCamera.orthographicSize, 3.5f, 6.5f);
 		float val = 6.5f-(zoomValue*1);
 		float horizVal = 6.5f-zoomValue;
 		float xVal=Camera.mainCamera.transform.position.x;

@@ -35,6 +35,8 @@ public class PinchZoom1 : TouchLogic {
 	}
 	void OnTouchEnded() {
 		Debug.Log("touch ended");
+		currDist = 0;
+		lastDist = 0;
 	}
 	void OnTouchMovedAnyWhere() {
 		Zoom ();
@@ -66,11 +68,11 @@ public class PinchZoom1 : TouchLogic {
 		
 		else if(currTouch==0){
 			// The drag delta is scaled by zoomSpeed and Time.deltaTime, and the offsets are
-			// clamped to ±4 on x and ±2.5 on y.
+			// clamped so that the negated offset stays inside the min/max box.
 			xBase += Input.GetTouch(0).deltaPosition.x * zoomSpeed * Time.deltaTime;
 			yBase += Input.GetTouch(0).deltaPosition.y * zoomSpeed * Time.deltaTime;
-			xBase = Mathf.Clamp(xBase, -4, +4); 
-			yBase = Mathf.Clamp(yBase, -2.5f, +2.5f); 
+			xBase = Mathf.Clamp(xBase, -maxX, -minX); 
+			yBase = Mathf.Clamp(yBase, -maxY, -minY); 
 			
 			if(Camera.mainCamera.transform.position.x <= maxX
 			   && Camera.mainCamera.transform.position.x >= minX
@@ -83,26 +85,26 @@ public class PinchZoom1 : TouchLogic {
 			}
 			else
 			{
-				// Once the camera is outside the min/max box, it is placed on the opposite edge of
-				// the axis it crossed. The other axis takes the offset without negation.
+				// Once the camera is outside the min/max box, it is clamped to the edge of the axis
+				// it crossed. The other axis takes the negated offset.
 				if(Camera.mainCamera.transform.position.x > maxX)
 				{
-					Camera.mainCamera.transform.position = new Vector3(minX, yBase, Camera.mainCamera.transform.position.z);
+					Camera.mainCamera.transform.position = new Vector3(maxX, -yBase, Camera.mainCamera.transform.position.z);
 				}
 				
 				if(Camera.mainCamera.transform.position.x < minX)
 				{
-					Camera.mainCamera.transform.position = new Vector3(maxX, yBase, Camera.mainCamera.transform.position.z); 
+					Camera.mainCamera.transform.position = new Vector3(minX, -yBase, Camera.mainCamera.transform.position.z); 
 				}
 				
 				if(Camera.mainCamera.transform.position.y > maxY)
 				{
-					Camera.mainCamera.transform.position = new Vector3(xBase, minY, Camera.mainCamera.transform.position.z);
+					Camera.mainCamera.transform.position = new Vector3(-xBase, maxY, Camera.mainCamera.transform.position.z);
 				}
 				
 				if(Camera.mainCamera.transform.position.y < minY)
 				{
-					Camera.mainCamera.transform.position = new Vector3(xBase, maxY, Camera.mainCamera.transform.position.z);
+					Camera.mainCamera.transform.position = new Vector3(-xBase, minY, Camera.mainCamera.transform.position.z);
 				}
 			}
 		}

@@ -293,6 +293,7 @@ public class Script3d : MonoBehaviour
 				else
 				{
 					Debug.Log("tile blocked.");
+					return;
 				}
 				
 				if(counter == 1)

@@ -190,6 +190,7 @@ public class UIManager : MonoBehaviour
         {
             ///Settings first run
             PlayerPrefs.SetString("HINT", "30");
+            noOfHints = 30;
 
             PlayerPrefs.SetString("INIT", "t");
             PlayerPrefs.SetString("MENU", "t");
@@ -1002,7 +1003,7 @@ public class UIManager : MonoBehaviour
                 {
                     nextLevelName = "K" + tempLevlNo;
                     nextCurrentLevelNo = "JellyBite " + tempLevlNo;
-                    PlayerPrefs.SetString(nextLevelName, "t.0");
+                    if (PlayerPrefs.GetString(nextLevelName) == "f") PlayerPrefs.SetString(nextLevelName, "t.0");
                 }
                 else
                 {
@@ -1019,7 +1020,7 @@ public class UIManager : MonoBehaviour
                 {
                     nextLevelName = "E" + tempLevlNo1;
                     nextCurrentLevelNo = "ChocoChunk " + tempLevlNo1;
-                    PlayerPrefs.SetString(nextLevelName, "t.0");
+                    if (PlayerPrefs.GetString(nextLevelName) == "f") PlayerPrefs.SetString(nextLevelName, "t.0");
                 }
                 else
                 {
@@ -1038,7 +1039,7 @@ public class UIManager : MonoBehaviour
                 {
                     nextLevelName = "N" + tempLevlNo2;
                     nextCurrentLevelNo = "SugarRush " + tempLevlNo2;
-                    PlayerPrefs.SetString(nextLevelName, "t.0");
+                    if (PlayerPrefs.GetString(nextLevelName) == "f") PlayerPrefs.SetString(nextLevelName, "t.0");
                 }
                 else
                 {
@@ -1054,16 +1055,16 @@ public class UIManager : MonoBehaviour
                 int tempLevlNo3 = int.Parse(splitValues3[1]);
                 nextModeName = currentModeName;
                 tempLevlNo3++;
-                if (tempLevlNo3 <= 30)
+                if (tempLevlNo3 <= 60)
                 {
                     nextLevelName = "H" + tempLevlNo3;
                     nextCurrentLevelNo = "CandyCrunch " + tempLevlNo3;
-                    PlayerPrefs.SetString(nextLevelName, "t.0");
+                    if (PlayerPrefs.GetString(nextLevelName) == "f") PlayerPrefs.SetString(nextLevelName, "t.0");
                 }
                 else
                 {
-                    nextLevelName = "H" + 30;
-                    nextCurrentLevelNo = "CandyCrunch " + 30;
+                    nextLevelName = "H" + 60;
+                    nextCurrentLevelNo = "CandyCrunch " + 60;
                 }
                 break;
         }
@@ -1590,7 +1591,7 @@ public class UIManager : MonoBehaviour
         string[] splitValues = currentLevelNo.Split(' ');
         Debug.Log("current level:" + splitValues[0] + " " + splitValues[1]);
         string currentLvlNo = splitValues[1];
-        if (currentLvlNo == "30")
+        if (currentLvlNo == (currentModeName == "HARD" ? "60" : "30"))
         {
             Nextbutton.gameObject.SetActive(false);
         }

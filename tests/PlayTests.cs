@@ -85,10 +85,13 @@ public class PlayTests
 		Assert.Equal("K2", UIManager.currentLevelName);
 		Assert.Equal(Modes.PLAYMODE, UI.CURRENTMODE);
 		Assert.Equal(LevelInformation.instance.levelArrayValues.Count - 2, Player.Tiles.Count);
+		PlayerPrefs.SetString("K3", "t.2");
+		Player.ClearBoard();
+		Assert.Equal("t.2", PlayerPrefs.GetString("K3"));
 	}
 
 	[Fact]
-	public void TheThirdFinishedGameShowsAnAdAndLevelThirtyHasNoNextLevel()
+	public void TheThirdFinishedGameShowsAnAdAndTheLastLevelOfAModeHasNoNextLevel()
 	{
 		Player.Start();
 		PlayerPrefs.SetInt("GameOverCount", 2);
@@ -98,6 +101,17 @@ public class PlayTests
 		Assert.Equal(1, Advertisement.shows);
 		Assert.False(Player.Shown("NEXTLEVEL"));
 		Assert.Equal("", PlayerPrefs.GetString("E31"));
+		PlayerPrefs.SetString("H30", "t.0");
+		Player.Run("click MAIN MENU", "click PLAY", "click HARD", "drag 300 300 900 300", "wait 0.6", "click 30");
+		Player.ClearBoard();
+		Assert.True(Player.Shown("NEXTLEVEL"));
+		Assert.Equal("t.0", PlayerPrefs.GetString("H31"));
+		Player.Run("click NEXTLEVEL");
+		Assert.Equal("H31", UIManager.currentLevelName);
+		PlayerPrefs.SetString("H60", "t.0");
+		Player.Run("click PAUSE", "click MAIN MENU", "click PLAY", "click HARD", "drag 900 300 300 300", "wait 0.6", "click 60");
+		Player.ClearBoard();
+		Assert.False(Player.Shown("NEXTLEVEL"));
 	}
 
 	[Fact]
@@ -219,8 +233,9 @@ public class PlayTests
 		Assert.Equal(new Vector3(7, -8, -10), camera.transform.position);
 		Player.Run("pinch 300");
 		Assert.Equal(3.55f, camera.orthographicSize, 3);
-		Player.Run("press MINUS", "wait 5", "release MINUS");
+		Player.Run("press MINUS", "wait 5", "release MINUS", "click MINUS");
 		Assert.Equal(6.5f, camera.orthographicSize);
+		Assert.Equal(new Vector3(7, -8, -10), camera.transform.position);
 		Assert.True(held < 5.5f);
 	}
 
@@ -296,6 +311,10 @@ public class PlayTests
 		Player.Level("NORMAL", "10,10,0;10,12,0;11,14,0;4,20,0;5,21,1;4,26,0;17,2,0;17,28,0");
 		GamePlay.gamePlayInstance.TilesBlocking();
 		Assert.Equal(new[] { "10,10,0", "11,14,0", "4,26,0", "5,21,1" }, GamePlay.gamePlayInstance.listGobHighlighted.Select(Player.Cell).OrderBy(c => c));
+		Player.Level("NORMAL", "5,0,0;11,1,0;11,1,1;9,10,0;17,20,0;17,24,0");
+		Player.Run("click HIGHLIGHT");
+		Assert.Equal(new[] { "11,1,1", "5,0,0", "9,10,0" }, GamePlay.gamePlayInstance.listGobHighlighted.Select(Player.Cell).OrderBy(c => c));
+		Assert.Equal(Color.grey, Player.Tiles.First(t => Player.Cell(t) == "11,1,0").renderer.material.color);
 	}
 
 	[Fact]

@@ -34,6 +34,9 @@ public class PrototypeTests
 
 		Player.Tap(other);
 		Assert.Equal(Color.green, other.renderer.material.color);
+		Player.Tap(blocked[0]);
+		Assert.Equal(Color.red, blocked[0].renderer.material.color);
+		Assert.Equal(Color.green, other.renderer.material.color);
 		Player.Tap(pair[0]);
 		Assert.Equal(Color.white, other.renderer.material.color);
 		Assert.Equal(Color.green, pair[0].renderer.material.color);
@@ -49,17 +52,26 @@ public class PrototypeTests
 	{
 		Player.Start("3d");
 		Transform camera = Camera.main.transform;
+		HoldOneFinger(0);
+		Assert.Equal(new Vector3(4, 0, -10), camera.position);
 		Player.Run("touch 640 360 940 360");
 		Assert.Equal(-2f, camera.position.x, 3);
 		Assert.Equal(0f, camera.position.y, 3);
 		Player.Run("touch 640 360 340 300");
 		Assert.Equal(0f, camera.position.x, 3);
 		Assert.Equal(0.4f, camera.position.y, 3);
+		PinchZoom1 box = camera.GetComponent<PinchZoom1>();
+		box.minX = -3;
+		box.maxX = 3;
 		for (int i = 0; i < 40; i++)
 		{
 			Player.Run("touch 640 360 940 360");
 		}
-		Assert.InRange(camera.position.x, -4f, 4f);
+		for (int i = 0; i < 2; i++)
+		{
+			HoldOneFinger(30);
+			Assert.Equal(-3f, camera.position.x, 3);
+		}
 		Player.Run("pinch 300");
 		Assert.InRange(camera.position.z, -9.8f, -9.7f);
 		for (int i = 0; i < 30; i++)
@@ -69,5 +81,16 @@ public class PrototypeTests
 		Assert.Equal(-5f, camera.position.z, 1);
 		Player.Run("pinch -300");
 		Assert.True(camera.position.z < -5.1f);
+		float z = camera.position.z;
+		Player.Run("touch 640 360 940 360");
+		Assert.Equal(z, camera.position.z);
+	}
+
+	/// <summary>One frame of one finger moving by dx pixels.</summary>
+	static void HoldOneFinger(float dx)
+	{
+		Input.touches.Add(new Touch { deltaPosition = new Vector2(dx, 0), phase = TouchPhase.Moved });
+		Engine.Frame();
+		Input.touches.Clear();
 	}
 }

@@ -202,6 +202,11 @@ namespace UnityEngine
 			return value < min ? min : value > max ? max : value;
 		}
 
+		public static int Clamp(int value, int min, int max)
+		{
+			return value < min ? min : value > max ? max : value;
+		}
+
 		public static float Abs(float f)
 		{
 			return Math.Abs(f);

@@ -46,7 +46,6 @@ public class LevelInformation : MonoBehaviour
 		XmlElement elm = xmlDoc.DocumentElement;
 		XmlNodeList nodes = elm.ChildNodes;
 
-		int[] intarr = new int[nodes.Count];
 		foreach (XmlNode childnode in nodes)
 		{
 			gameSaveFields.Add (childnode.Name,childnode.InnerText);
@@ -56,9 +55,7 @@ public class LevelInformation : MonoBehaviour
 	public string GetData(string strField)
 	{
 		// A field that is not loaded throws KeyNotFoundException.
-		string outStr= (string)gameSaveFields[strField] ;// reading the var.
-	
-		return (outStr);
+		return gameSaveFields[strField];
 	}
 	
 	/// <summary>

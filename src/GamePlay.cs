@@ -50,9 +50,9 @@ public class GamePlay : MonoBehaviour {
 	private List<GameObject> allPairsList = new List<GameObject> ();
 	
 	public GameObject selectedGlowGOB;
-	private float m = 0f;
-	private float n = 0f;
-	private float o = 0f;
+	private float columnX = 0f;
+	private float rowY = 0f;
+	private float layerZ = 0f;
 	
 	[SerializeField] 
 	private GameObject Explosion;
@@ -120,9 +120,9 @@ public class GamePlay : MonoBehaviour {
 		highLightedGOBindex.Clear();
 		deletedGOB1.Clear();
 		deletedGOB2.Clear ();
-		m = 0f;
-		n = 0f;
-		o = 0f;
+		columnX = 0f;
+		rowY = 0f;
+		layerZ = 0f;
 		tileTouch = true;
 		shuffleBool = false;
 		firstTimeShuffle = true;
@@ -131,27 +131,27 @@ public class GamePlay : MonoBehaviour {
 	
 	/// <summary>
 	/// Fills posGOB once. Column j steps 0.5 in x, row i steps -0.8 in y, and layer k steps -0.3 in
-	/// z, toward the camera. Each layer is also nudged by o/3, so higher tiles sit slightly left
-	/// and up. For example, [1,2,1] gives o = -0.3, x = 1.0 - 0.1 = 0.9, y = -0.8 + 0.1 = -0.7, z =
-	/// -0.3.
+	/// z, toward the camera. Each layer is also nudged by layerZ/3, so higher tiles sit slightly
+	/// left and up. For example, [1,2,1] gives layerZ = -0.3, x = 1.0 - 0.1 = 0.9, y = -0.8 + 0.1 =
+	/// -0.7, z = -0.3.
 	/// </summary>
 	private void OnlyOncePositionArray ()
 	{
 		for (int i = 0; i < posGOB.GetLength (0); i++) {
 			for (int j = 0; j < posGOB.GetLength (1); j++) {
 				for (int k = 0; k < posGOB.GetLength (2); k++) {
-					posGOB [i, j, k] = new Vector3 (m + (o / 3), n - (o / 3), o);
-					o -= 0.3f;
+					posGOB [i, j, k] = new Vector3 (columnX + (layerZ / 3), rowY - (layerZ / 3), layerZ);
+					layerZ -= 0.3f;
 				}
-				m += 0.5f;
-				o = 0f;
+				columnX += 0.5f;
+				layerZ = 0f;
 			}
-			n -= 0.8f;
-			m = 0f;
+			rowY -= 0.8f;
+			columnX = 0f;
 		}
-		// m and o are reset inside the loops, but n only here, so calling again starts from the
-		// same origin.
-		n = 0f;
+		// columnX and layerZ are reset inside the loops, but rowY only here, so calling again starts
+		// from the same origin.
+		rowY = 0f;
 	}
 	
 	public void init ()
@@ -171,9 +171,9 @@ public class GamePlay : MonoBehaviour {
 		deletedGOB2 = new List<GameObject> ();
 		currentedHiglightedGOB = new List<GameObject> ();
 		highLightedGOBindex = new List<int> ();
-		m = 0f;
-		n = 0f;
-		o = 0f;
+		columnX = 0f;
+		rowY = 0f;
+		layerZ = 0f;
 		tileTouch = true;
 		shuffleBool = false;
 		firstTimeShuffle = true;

@@ -15,7 +15,7 @@ public class Script3d : MonoBehaviour
 	String tile1, tile2;
 	Vector3 tile1Pos, tile2Pos;
 	private Dictionary<Vector3 , GameObject> dictGOB;
-	private float m = 0f, n = 0, o = 0f;
+	private float columnX = 0f, rowY = 0, layerZ = 0f;
 	private int counter = 0;
 	private GameObject tile, click1Tile, click2Tile;
 	public GameObject[] gameObj;
@@ -37,18 +37,18 @@ public class Script3d : MonoBehaviour
 			{
 				for(int k = 0; k < posGOB.GetLength(2); k++)
 				{
-					// Each layer shifts 0.1 right and 0.1 up. For [2,4,1], o = -0.2, giving
+					// Each layer shifts 0.1 right and 0.1 up. For [2,4,1], layerZ = -0.2, giving
 					// (2.0-0.1, -1.5+0.1, -0.2) = (1.9, -1.4, -0.2).
-					posGOB[i, j, k] = new Vector3(m + (o/2), n - (o/2), o);
-					o -= 0.2f;
+					posGOB[i, j, k] = new Vector3(columnX + (layerZ/2), rowY - (layerZ/2), layerZ);
+					layerZ -= 0.2f;
 				}
-				m += 0.5f; 
-				o = 0f;
+				columnX += 0.5f; 
+				layerZ = 0f;
 			}
-			n -= 0.75f;
-			m = 0;
+			rowY -= 0.75f;
+			columnX = 0;
 		}
-		n = 0;
+		rowY = 0;
 		
 		// The order matters. The layout must exist before spawning, and TilesBlocking reads the
 		// renderers of the spawned tiles.

@@ -200,24 +200,24 @@ public class GamePlay : MonoBehaviour {
 		int noOfPairs = LevelInformation.instance.levelArrayValues.Count - 2;
 		allTileRandomPositions = returnsRandomValues (noOfPairs, null);
 		allTilesRandom = returnsRandomValues (levelTilesNo, null);
-		int chekval = 0;
-		int chekvalTiles = 0;
+		int slotIndex = 0;
+		int kindIndex = 0;
 		// Each pass fills two consecutive shuffled slots with the same prefab, which guarantees
-		// every tile has a partner. chekval is incremented once in the if and once at the bottom.
+		// every tile has a partner. slotIndex is incremented once in the if and once at the bottom.
 		// If noOfPairs is odd, the last tile is placed alone.
-		while (chekval < noOfPairs) {
+		while (slotIndex < noOfPairs) {
 			
 			int[] splitPos;
 			GameObject objToInstantaite = null;
 			
-			splitPos = LevelInformation.instance.levelArrayValues [allTileRandomPositions[chekval]];
+			splitPos = LevelInformation.instance.levelArrayValues [allTileRandomPositions[slotIndex]];
 			// When the level has more pairs than distinct tile kinds, the prefab index wraps to
 			// the start of the shuffled kind list and reuses kinds.
-			if (chekvalTiles < allTilesRandom.Count) {
-				 objToInstantaite = allTiles [allTilesRandom[chekvalTiles]];
+			if (kindIndex < allTilesRandom.Count) {
+				 objToInstantaite = allTiles [allTilesRandom[kindIndex]];
 			} else {
-				chekvalTiles = 0;
-				objToInstantaite = allTiles [allTilesRandom[chekvalTiles]];
+				kindIndex = 0;
+				objToInstantaite = allTiles [allTilesRandom[kindIndex]];
 			}
 			
 		
@@ -235,12 +235,12 @@ public class GamePlay : MonoBehaviour {
 			idVector3Pos.Add (gob1.GetInstanceID (), gob1.transform.position);
 			
 			
-			if (++chekval < noOfPairs) {
+			if (++slotIndex < noOfPairs) {
 				
 				int[] splitPos1;
 				
 				
-				splitPos1 = LevelInformation.instance.levelArrayValues [allTileRandomPositions[chekval]];
+				splitPos1 = LevelInformation.instance.levelArrayValues [allTileRandomPositions[slotIndex]];
 				
 				
 				GameObject gob2 = (GameObject)Instantiate (objToInstantaite, posGOB [splitPos1 [0], splitPos1 [1], splitPos1 [2]], Quaternion.identity);
@@ -258,8 +258,8 @@ public class GamePlay : MonoBehaviour {
 				
 			}
 		
-			chekval++;
-			chekvalTiles++;
+			slotIndex++;
+			kindIndex++;
 		}
 		
 		// Decides which tiles start free and grey.
@@ -1117,9 +1117,9 @@ public class GamePlay : MonoBehaviour {
 				splitPos = LevelInformation.instance.levelArrayValues [count - 2];
 			if (listGOB.Count != 4)
 				splitPos = LevelInformation.instance.levelArrayValues [count - 1];
-			int[] xmlpos3 = idXmlValue [listGobHighlighted [0].GetInstanceID ()];
+			int[] xmlposFreeTile = idXmlValue [listGobHighlighted [0].GetInstanceID ()];
 			
-			trueGOB [xmlpos3 [0], xmlpos3 [1], xmlpos3 [2]] = false;
+			trueGOB [xmlposFreeTile [0], xmlposFreeTile [1], xmlposFreeTile [2]] = false;
 			trueGOB [splitPos [0], splitPos [1], splitPos [2]] = true;
 			currentPosGOB.Remove (listGobHighlighted [0].transform.position);
 			listGobHighlighted [0].transform.position = posGOB [splitPos [0], splitPos [1], splitPos [2]];
@@ -1141,19 +1141,19 @@ public class GamePlay : MonoBehaviour {
 		currentPosGOB = new Dictionary<Vector3,GameObject> ();
 		
 		
-		// Tile i takes the home of tile ac[i]. The first loop reads only old values from
+		// Tile i takes the home of tile shuffledIndex[i]. The first loop reads only old values from
 		// idVector3Pos and idXmlValue. The second loop writes them back, so no tile reads a home
 		// that was already overwritten.
-		List<int> ac = returnsRandomValues (listGOB.Count, listGOB);
+		List<int> shuffledIndex = returnsRandomValues (listGOB.Count, listGOB);
 		
 		
 		idXMLVALUE.Clear ();
 		idXMLVALUE = new Dictionary<int, int[]> ();
 		for (int i = 0; i < listGOB.Count; i++) {
-			listGOB [i].transform.position = idVector3Pos [listGOB [ac [i]].GetInstanceID ()];
+			listGOB [i].transform.position = idVector3Pos [listGOB [shuffledIndex [i]].GetInstanceID ()];
 			currentPosGOB.Add (listGOB [i].transform.position, listGOB [i]);
 			
-			idXMLVALUE.Add (listGOB [i].GetInstanceID (), idXmlValue [listGOB [ac [i]].GetInstanceID ()]);
+			idXMLVALUE.Add (listGOB [i].GetInstanceID (), idXmlValue [listGOB [shuffledIndex [i]].GetInstanceID ()]);
 		}
 		for (int i = 0; i < listGOB.Count; i++) {
 			
@@ -1203,15 +1203,15 @@ public class GamePlay : MonoBehaviour {
 							idVector3Pos [listGOB [j].GetInstanceID ()] = pos2;
 							idVector3Pos [listGobHighlighted [listGobHighlighted.Count - 1].GetInstanceID ()] = pos1;
 						
-							int[] xmlval6 = idXmlValue [listGOB [j].GetInstanceID ()];
+							int[] xmlval = idXmlValue [listGOB [j].GetInstanceID ()];
 						
-							trueGOB [xmlval6 [0], xmlval6 [1], xmlval6 [2]] = true;
-							unblockedGOB [xmlval6 [0], xmlval6 [1], xmlval6 [2]] = true;
+							trueGOB [xmlval [0], xmlval [1], xmlval [2]] = true;
+							unblockedGOB [xmlval [0], xmlval [1], xmlval [2]] = true;
 						
-							xmlval6 = idXmlValue [listGobHighlighted [listGobHighlighted.Count - 1].GetInstanceID ()];
+							xmlval = idXmlValue [listGobHighlighted [listGobHighlighted.Count - 1].GetInstanceID ()];
 						
-							trueGOB [xmlval6 [0], xmlval6 [1], xmlval6 [2]] = true;
-							unblockedGOB [xmlval6 [0], xmlval6 [1], xmlval6 [2]] = false;
+							trueGOB [xmlval [0], xmlval [1], xmlval [2]] = true;
+							unblockedGOB [xmlval [0], xmlval [1], xmlval [2]] = false;
 						
 							exitLoop = true;
 							break;
@@ -1321,7 +1321,7 @@ public class GamePlay : MonoBehaviour {
 		ShufflingText.gameObject.SetActive (false);
 	}
 	int noOfPairs ;
-	bool noMatcheFound;
+	bool matchFound;
 	bool matched;
 	int pairNo ;
 	/// <summary>
@@ -1330,11 +1330,11 @@ public class GamePlay : MonoBehaviour {
 	/// </summary>
 	int count=200;
 	/// <summary>
-	/// Despite its name, noMatcheFound becomes true when a free pair exists. It is reset at the end
-	/// so the next call starts false. xxx &gt; 0 starts the shuffle sequence when no pair exists.
-	/// xxx &lt; 0 only reports that case by returning true. Zero does neither.
+	/// matchFound becomes true when a free pair exists. It is reset at the end so the next call
+	/// starts false. noMatchAction &gt; 0 starts the shuffle sequence when no pair exists.
+	/// noMatchAction &lt; 0 only reports that case by returning true. Zero does neither.
 	/// </summary>
-	public bool noMoreMoves (int xxx)
+	public bool noMoreMoves (int noMatchAction)
 	{ 	
 		TilesBlocking ();
 		
@@ -1348,7 +1348,7 @@ public class GamePlay : MonoBehaviour {
 					if (listGobHighlighted [i].GetComponent<TileScript> ().specialTileOrNot == listGobHighlighted [j].GetComponent<TileScript> ().specialTileOrNot) {
 					
 						if (listGobHighlighted [i].GetInstanceID () != listGobHighlighted [j].GetInstanceID ()) {
-							noMatcheFound = true;
+							matchFound = true;
 						
 						}
 					
@@ -1359,18 +1359,18 @@ public class GamePlay : MonoBehaviour {
 			}
 			
 		
-		if (!noMatcheFound) {
-			if(xxx>0){
+		if (!matchFound) {
+			if(noMatchAction>0){
 			shuffleBool = true;
 			UIManager.uiInstance.playShuffleMusic();
 			UIManager.uiInstance.popUpWindow.SetActive (true);
 			UIManager.uiInstance.CURRENTMODE = Modes.PAUSEMODE;
-			}if(xxx<0){
+			}if(noMatchAction<0){
 				
 				return true;
 			}
 		} else {
-			noMatcheFound = false;
+			matchFound = false;
 		}
 		
 		return false;

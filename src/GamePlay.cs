@@ -295,7 +295,6 @@ public class GamePlay : MonoBehaviour {
 			list1.Add (i);
 		}
 		List<int> list2 = new List<int> ();
-		int tempValue = max;
 		for (int i = 0; i < max; i++) {
 			
 			int index = Random.Range (0, max);
@@ -303,26 +302,21 @@ public class GamePlay : MonoBehaviour {
 			
 			if (list2.Count == 0) {
 				list2.Add (index);
-				tempValue--;
 				if (list1.Contains (index)) {
 					
-					int tt = list1.IndexOf (index);
-					list1.RemoveAt (tt);
+					list1.RemoveAt (list1.IndexOf (index));
 					
 				}
 			} else if (list2.Contains (index)) {
 				list2.Add (list1 [0]);
 				list1.RemoveAt (0);
-				tempValue--;
 			} else {
 				
 				
 				list2.Add (index);
-				tempValue--;
 				if (list1.Contains (index)) {
 					
-					int t = list1.IndexOf (index);
-					list1.RemoveAt (t);
+					list1.RemoveAt (list1.IndexOf (index));
 				}
 				
 			}
@@ -741,14 +735,12 @@ public class GamePlay : MonoBehaviour {
 									tileTouch = true;
 									if (listGOB.Contains (tileOne)) {
 									
-										int indx = listGOB.IndexOf (tileOne);
-										listGOB.RemoveAt (indx);
+										listGOB.RemoveAt (listGOB.IndexOf (tileOne));
 									
 									}
 									if (listGOB.Contains (tileTwo)) {
 									
-										int indx = listGOB.IndexOf (tileTwo);
-										listGOB.RemoveAt (indx);
+										listGOB.RemoveAt (listGOB.IndexOf (tileTwo));
 									
 									}
 								
@@ -833,12 +825,10 @@ public class GamePlay : MonoBehaviour {
 						
 						
 						if (currentPosGOB.ContainsKey (top)) {
-							GameObject _topGOB = currentPosGOB [top];
-							_topGOB.GetComponent<TileScript> ().tiltBool = true;
+							currentPosGOB [top].GetComponent<TileScript> ().tiltBool = true;
 						}
 						if (currentPosGOB.ContainsKey (bottom)) {
-							GameObject _bottomGOB = currentPosGOB [bottom];
-							_bottomGOB.GetComponent<TileScript> ().tiltBool = true;
+							currentPosGOB [bottom].GetComponent<TileScript> ().tiltBool = true;
                         }
 						hit.transform.gameObject.GetComponent<TileScript>().tiltBool=true;
 

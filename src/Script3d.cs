@@ -204,14 +204,14 @@ public class Script3d : MonoBehaviour
 	/// </summary>
 	void EqualTileArrange()
 	{
-		int con = UnityEngine.Random.Range(1, 19);
-		int in1 = UnityEngine.Random.Range(1, 29);
-		int inn2 = UnityEngine.Random.Range(0, 4);
-		if(arrangeGOB[con, in1, inn2])
+		int row = UnityEngine.Random.Range(1, 19);
+		int column = UnityEngine.Random.Range(1, 29);
+		int layer = UnityEngine.Random.Range(0, 4);
+		if(arrangeGOB[row, column, layer])
 		{
-			GameObject go = Instantiate(tile, posGOB[con, in1, inn2], Quaternion.identity) as GameObject;
-			dictGOB.Add(posGOB[con, in1, inn2], go);
-			arrangeGOB[con, in1, inn2] = false;
+			GameObject go = Instantiate(tile, posGOB[row, column, layer], Quaternion.identity) as GameObject;
+			dictGOB.Add(posGOB[row, column, layer], go);
+			arrangeGOB[row, column, layer] = false;
 		}
 		else
 		{

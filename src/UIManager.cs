@@ -423,7 +423,7 @@ public class UIManager : MonoBehaviour
         {
             if (milli < 0.5)
             {
-                milli += Time.deltaTime * 1;
+                milli += Time.deltaTime;
             }
             else
             {
@@ -466,7 +466,6 @@ public class UIManager : MonoBehaviour
     {
     }
 
-    bool temp = false;
     public void anyUIButtonClick(string nameOfTheButton, GameObject clickeObject)
     {
         SoundSettings.soundToPlayRef = SOUNDSTOPLAY.BUTTONCLICK;
@@ -628,7 +627,7 @@ public class UIManager : MonoBehaviour
                     hudtopLeft.SetActive(false);
                     CURRENTMODE = Modes.PAUSEMODE;
                     noOfHints = 0;
-                    PlayerPrefs.SetString("HINT", "" + 0);
+                    PlayerPrefs.SetString("HINT", "" + noOfHints);
                     hintLabelShop.text = "HINTS : " + noOfHints;
                     ShopToGame.SetActive(true);
                     shopToMainmenu.SetActive(false);
@@ -680,7 +679,6 @@ public class UIManager : MonoBehaviour
                 }
                 if (themeNo == 1)
                 {
-                    temp = true;
                     BGGOB.renderer.material.mainTexture = theme1; 
                     for (int i = 0; i < GamePlay.gamePlayInstance.listGOB.Count; i++)
                     {
@@ -703,7 +701,6 @@ public class UIManager : MonoBehaviour
                 }
                 if (themeNo == 2)
                 {
-                    temp = false;
                    
                     BGGOB.renderer.material.mainTexture = theme2;
                     for (int i = 0; i < GamePlay.gamePlayInstance.listGOB.Count; i++)
@@ -726,7 +723,6 @@ public class UIManager : MonoBehaviour
                 }
                 if (themeNo == 3)
                 {
-                    temp = false;
                    
                     BGGOB.renderer.material.mainTexture = theme3;
                     for (int i = 0; i < GamePlay.gamePlayInstance.listGOB.Count; i++)
@@ -749,7 +745,6 @@ public class UIManager : MonoBehaviour
                 }
                 if (themeNo == 4)
                 {
-                    temp = false;
                    
                     BGGOB.renderer.material.mainTexture = theme4;
                     for (int i = 0; i < GamePlay.gamePlayInstance.listGOB.Count; i++)
@@ -773,7 +768,6 @@ public class UIManager : MonoBehaviour
                 }
                 if (themeNo == 5)
                 {
-                    temp = false;
                    
                     BGGOB.renderer.material.mainTexture = theme5;
                     for (int i = 0; i < GamePlay.gamePlayInstance.listGOB.Count; i++)

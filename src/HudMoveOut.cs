@@ -17,10 +17,10 @@ public class HudMoveOut : MonoBehaviour
 	public void playAnim()
 	{
 		if(moveBottom){
-			gameObject.GetComponent<Animation>().animation.Play("hudBtmleft");
+			gameObject.GetComponent<Animation>().Play("hudBtmleft");
 		}
 		if(!moveBottom){
-			gameObject.GetComponent<Animation>().animation.Play("hudBtmright");
+			gameObject.GetComponent<Animation>().Play("hudBtmright");
 		}
 	}
 }

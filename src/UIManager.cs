@@ -1110,28 +1110,28 @@ public class UIManager : MonoBehaviour
                 for (int i = 0; i < 15; i++)
                 {
                     allLevelsArray[i].SetActive(true);
-                    allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                    allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                 }
                 break;
             case "SCREENTWO":
                 for (int j = 15; j < 30; j++)
                 {
                     allLevelsArray[j].SetActive(true);
-                    allLevelsArray[j].GetComponent<Animation>().animation.Play("lvlscaleup");
+                    allLevelsArray[j].GetComponent<Animation>().Play("lvlscaleup");
                 }
                 break;
             case "SCREENTHREE":
                 for (int k = 30; k < 45; k++)
                 {
                     allLevelsArray[k].SetActive(true);
-                    allLevelsArray[k].GetComponent<Animation>().animation.Play("lvlscaleup");
+                    allLevelsArray[k].GetComponent<Animation>().Play("lvlscaleup");
                 }
                 break;
             case "SCREENFOUR":
                 for (int l = 45; l < 60; l++)
                 {
                     allLevelsArray[l].SetActive(true);
-                    allLevelsArray[l].GetComponent<Animation>().animation.Play("lvlscaleup");
+                    allLevelsArray[l].GetComponent<Animation>().Play("lvlscaleup");
                 }
                 break;
             default:
@@ -1156,7 +1156,7 @@ public class UIManager : MonoBehaviour
                             swipeBool = true;
                             for (int i = 0; i < 15; i++)
                             {
-                                allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                                allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                             }
                             break;
                         default:
@@ -1174,7 +1174,7 @@ public class UIManager : MonoBehaviour
                             swipeBool = true;
                             for (int i = 15; i < 30; i++)
                             {
-                                allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                                allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                             }
                             break;
                         default:
@@ -1199,7 +1199,7 @@ public class UIManager : MonoBehaviour
                             swipeBool = true;
                             for (int i = 0; i < 15; i++)
                             {
-                                allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                                allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                             }
                             break;
                         case "SCREENTWO":
@@ -1211,7 +1211,7 @@ public class UIManager : MonoBehaviour
                             dot4.GetComponentInChildren<UISprite>().spriteName = "nav_candyoff";
                             for (int i = 15; i < 30; i++)
                             {
-                                allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                                allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                             }
                             break;
                         case "SCREENTHREE":
@@ -1224,7 +1224,7 @@ public class UIManager : MonoBehaviour
                             for (int i = 30; i < 45; i++)
                             {
                                 allLevelsArray[i].SetActive(true);
-                                allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                                allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                             }
                             break;
                         default:
@@ -1245,7 +1245,7 @@ public class UIManager : MonoBehaviour
                             for (int i = 45; i < 60; i++)
                             {
                                 allLevelsArray[i].SetActive(true);
-                                allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                                allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                             }
                             break;
                         case "SCREENTHREE":
@@ -1258,7 +1258,7 @@ public class UIManager : MonoBehaviour
                             for (int i = 30; i < 45; i++)
                             {
                                 allLevelsArray[i].SetActive(true);
-                                allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                                allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                             }
                             break;
                         case "SCREENTWO":
@@ -1270,7 +1270,7 @@ public class UIManager : MonoBehaviour
                             dot4.GetComponentInChildren<UISprite>().spriteName = "nav_candyoff";
                             for (int i = 15; i < 30; i++)
                             {
-                                allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                                allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                             }
                             break;
                         default:
@@ -1314,11 +1314,11 @@ public class UIManager : MonoBehaviour
                         if (i >= 15 && i < 30)
                         {
                             allLevelsArray[i].SetActive(true);
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                         }
                         else
                         {
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                         }
                     }
                 }
@@ -1332,11 +1332,11 @@ public class UIManager : MonoBehaviour
                         if (i >= 0 && i < 15)
                         {
                             allLevelsArray[i].SetActive(true);
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                         }
                         else
                         {
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                         }
                     }
                 }
@@ -1358,11 +1358,11 @@ public class UIManager : MonoBehaviour
                         if (i >= 15 && i < 30)
                         {
                             allLevelsArray[i].SetActive(true);
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                         }
                         else
                         {
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                         }
                     }
                 }
@@ -1376,11 +1376,11 @@ public class UIManager : MonoBehaviour
                         if (i >= 0 && i < 15)
                         {
                             allLevelsArray[i].SetActive(true);
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                         }
                         else
                         {
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                         }
                     }
                 }
@@ -1402,11 +1402,11 @@ public class UIManager : MonoBehaviour
                         if (i >= 15 && i < 30)
                         {
                             allLevelsArray[i].SetActive(true);
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                         }
                         else
                         {
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                         }
                     }
                 }
@@ -1420,11 +1420,11 @@ public class UIManager : MonoBehaviour
                         if (i >= 0 && i < 15)
                         {
                             allLevelsArray[i].SetActive(true);
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                         }
                         else
                         {
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                         }
                     }
                 }
@@ -1448,11 +1448,11 @@ public class UIManager : MonoBehaviour
                         if (i >= 45 && i < 60)
                         {
                             allLevelsArray[i].SetActive(true);
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                         }
                         else
                         {
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                         }
                     }
                 }
@@ -1468,11 +1468,11 @@ public class UIManager : MonoBehaviour
                         if (i >= 30 && i < 45)
                         {
                             allLevelsArray[i].SetActive(true);
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                         }
                         else
                         {
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                         }
                     }
                 }
@@ -1488,11 +1488,11 @@ public class UIManager : MonoBehaviour
                         if (i >= 15 && i < 30)
                         {
                             allLevelsArray[i].SetActive(true);
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                         }
                         else
                         {
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                         }
                     }
                 }
@@ -1509,11 +1509,11 @@ public class UIManager : MonoBehaviour
                         if (i >= 0 && i < 15)
                         {
                             allLevelsArray[i].SetActive(true);
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                         }
                         else
                         {
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                         }
                     }
                 }
@@ -1529,11 +1529,11 @@ public class UIManager : MonoBehaviour
                         if (i >= 15 && i < 30)
                         {
                             allLevelsArray[i].SetActive(true);
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                         }
                         else
                         {
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                         }
                     }
                 }
@@ -1549,11 +1549,11 @@ public class UIManager : MonoBehaviour
                         if (i >= 30 && i < 45)
                         {
                             allLevelsArray[i].SetActive(true);
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleup");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleup");
                         }
                         else
                         {
-                            allLevelsArray[i].GetComponent<Animation>().animation.Play("lvlscaleDown");
+                            allLevelsArray[i].GetComponent<Animation>().Play("lvlscaleDown");
                         }
                     }
                 }

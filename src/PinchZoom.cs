@@ -125,24 +125,24 @@ public class PinchZoom : TouchLogic {
 	}
 	/// <summary>
 	/// Zoom out by one step, then pull the camera toward x=7, y=-8. The allowed offset shrinks as
-	/// the view widens. At size 5.5, val is 1, so x stays within [6, 8] and y within [-9, -7]. At
-	/// 6.5 the camera is pinned to (7, -8).
+	/// the view widens. At size 5.5, horizVal and vertVal are 1, so x stays within [6, 8] and y
+	/// within [-9, -7]. At 6.5 the camera is pinned to (7, -8).
 	/// </summary>
 	public void zoomMinus()
 	{
 		Camera.mainCamera.orthographicSize+=0.05f;
 
 		float zoomValue = Mathf.Clamp(Camera.mainCamera.orthographicSize, 3.5f, 6.5f);
-		float val = 6.5f-(zoomValue*1);
 		float horizVal = 6.5f-zoomValue;
+		float vertVal = 6.5f-zoomValue;
 		float xVal=Camera.mainCamera.transform.position.x;
 		float yVal=Camera.mainCamera.transform.position.y;
 		
 		if(Camera.mainCamera.transform.position.x <= GetComponent<GamePlay>().cameraInitPos.x)
 		{
-			if(Camera.mainCamera.transform.position.x <= (7-val))
+			if(Camera.mainCamera.transform.position.x <= (7-horizVal))
 			{
-				xVal = 7-val;
+				xVal = 7-horizVal;
 			}
 			else
 			{
@@ -155,9 +155,9 @@ public class PinchZoom : TouchLogic {
 		
 		if(Camera.mainCamera.transform.position.x >= GetComponent<GamePlay>().cameraInitPos.x)
 		{
-			if(Camera.mainCamera.transform.position.x >= (7+val))
+			if(Camera.mainCamera.transform.position.x >= (7+horizVal))
 			{
-				xVal = 7+val;
+				xVal = 7+horizVal;
 			}
 			else
 			{
@@ -172,9 +172,9 @@ public class PinchZoom : TouchLogic {
 		
 		if(Camera.mainCamera.transform.position.y <= GetComponent<GamePlay>().cameraInitPos.y)
 		{
-			if(Camera.mainCamera.transform.position.y <= (-8-horizVal))
+			if(Camera.mainCamera.transform.position.y <= (-8-vertVal))
 			{
-				yVal = -8-horizVal;
+				yVal = -8-vertVal;
 			}
 			else
 			{
@@ -188,9 +188,9 @@ public class PinchZoom : TouchLogic {
 		
 		if(Camera.mainCamera.transform.position.y >= GetComponent<GamePlay>().cameraInitPos.y)
 		{
-			if(Camera.mainCamera.transform.position.y >= (-8+horizVal))
+			if(Camera.mainCamera.transform.position.y >= (-8+vertVal))
 			{
-				yVal = -8+horizVal;
+				yVal = -8+vertVal;
 			}
 			else
 			{

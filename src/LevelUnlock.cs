@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Shows this level button as locked or unlocked for the current mode. The saved key is the mode
-/// letter plus this GameObject's name, e.g. "E" + "Level4" gives "ELevel4". The value looks like
+/// letter plus this GameObject's name, e.g. "E" + "4" gives "E4". The value looks like
 /// "t.2", where the first field is the lock flag and the second is the star count.
 /// </summary>
 public class LevelUnlock : MonoBehaviour {
@@ -49,12 +49,12 @@ public class LevelUnlock : MonoBehaviour {
 				{
 					// int.Parse throws on a non-numeric field. A count outside 0 to 3 matches no
 					// case, so the star slots keep whatever state they had before.
-					int cnadystars = int.Parse(r[1]);
+					int candyStars = int.Parse(r[1]);
 					// Every case sets all three slots, because the same objects are reused across
 					// modes and would otherwise keep stale sprites. Earned stars use "Candystar"
 					// and the rest use "CnadyStatEmpty". Both names must match the atlas entries
 					// as written.
-					switch(cnadystars)
+					switch(candyStars)
 					{
 					case 1:
 						starGOB[0].SetActive(true);
@@ -112,8 +112,8 @@ public class LevelUnlock : MonoBehaviour {
 				gameObject.GetComponentInChildren<UISprite>().spriteName="levelselection_button";
 				if(r1[1] != null)
 				{
-					int cnadystars = int.Parse(r1[1]);
-					switch(cnadystars)
+					int candyStars = int.Parse(r1[1]);
+					switch(candyStars)
 					{
 					case 1:
 						starGOB[0].SetActive(true);
@@ -171,8 +171,8 @@ public class LevelUnlock : MonoBehaviour {
 				gameObject.GetComponentInChildren<UISprite>().spriteName="levelselection_button";
 				if(r2[1] != null)
 				{
-					int cnadystars = int.Parse(r2[1]);
-					switch(cnadystars)
+					int candyStars = int.Parse(r2[1]);
+					switch(candyStars)
 					{
 					case 1:
 						starGOB[0].SetActive(true);
@@ -231,8 +231,8 @@ public class LevelUnlock : MonoBehaviour {
 				gameObject.GetComponentInChildren<UISprite>().spriteName="levelselection_button";
 				if(r3[1] != null)
 				{
-					int cnadystars = int.Parse(r3[1]);
-					switch(cnadystars)
+					int candyStars = int.Parse(r3[1]);
+					switch(candyStars)
 					{
 					case 1:
 						starGOB[0].SetActive(true);

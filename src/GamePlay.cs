@@ -44,7 +44,7 @@ public class GamePlay : MonoBehaviour {
 	/// </summary>
 	public List<GameObject> deletedGOB1;
 	public List<GameObject> deletedGOB2;
-	private List<GameObject> currentedHiglightedGOB;
+	private List<GameObject> currentHighlightedGOB;
 	private List<int> highLightedGOBindex;
 	private List<GameObject> pairsList;
 	private List<GameObject> allPairsList = new List<GameObject> ();
@@ -116,7 +116,7 @@ public class GamePlay : MonoBehaviour {
 		idXMLVALUE.Clear();
 		idVector3Pos.Clear();
 		listGOB.Clear();
-		currentedHiglightedGOB.Clear();
+		currentHighlightedGOB.Clear();
 		highLightedGOBindex.Clear();
 		deletedGOB1.Clear();
 		deletedGOB2.Clear ();
@@ -169,7 +169,7 @@ public class GamePlay : MonoBehaviour {
 		listGOB = new List<GameObject> ();
 		deletedGOB1 = new List<GameObject> ();
 		deletedGOB2 = new List<GameObject> ();
-		currentedHiglightedGOB = new List<GameObject> ();
+		currentHighlightedGOB = new List<GameObject> ();
 		highLightedGOBindex = new List<int> ();
 		columnX = 0f;
 		rowY = 0f;
@@ -208,20 +208,20 @@ public class GamePlay : MonoBehaviour {
 		while (slotIndex < noOfPairs) {
 			
 			int[] splitPos;
-			GameObject objToInstantaite = null;
+			GameObject objToInstantiate = null;
 			
 			splitPos = LevelInformation.instance.levelArrayValues [allTileRandomPositions[slotIndex]];
 			// When the level has more pairs than distinct tile kinds, the prefab index wraps to
 			// the start of the shuffled kind list and reuses kinds.
 			if (kindIndex < allTilesRandom.Count) {
-				 objToInstantaite = allTiles [allTilesRandom[kindIndex]];
+				 objToInstantiate = allTiles [allTilesRandom[kindIndex]];
 			} else {
 				kindIndex = 0;
-				objToInstantaite = allTiles [allTilesRandom[kindIndex]];
+				objToInstantiate = allTiles [allTilesRandom[kindIndex]];
 			}
 			
 		
-			GameObject gob1 = (GameObject)Instantiate (objToInstantaite, posGOB [splitPos [0], splitPos [1], splitPos [2]], Quaternion.identity);
+			GameObject gob1 = (GameObject)Instantiate (objToInstantiate, posGOB [splitPos [0], splitPos [1], splitPos [2]], Quaternion.identity);
 			gob1.transform.Rotate (new Vector3 (0, 358, 0));
 			// Dictionary.Add throws if two level entries name the same slot, so the level data
 			// must not repeat a position.
@@ -243,7 +243,7 @@ public class GamePlay : MonoBehaviour {
 				splitPos1 = LevelInformation.instance.levelArrayValues [allTileRandomPositions[slotIndex]];
 				
 				
-				GameObject gob2 = (GameObject)Instantiate (objToInstantaite, posGOB [splitPos1 [0], splitPos1 [1], splitPos1 [2]], Quaternion.identity);
+				GameObject gob2 = (GameObject)Instantiate (objToInstantiate, posGOB [splitPos1 [0], splitPos1 [1], splitPos1 [2]], Quaternion.identity);
 				gob2.transform.Rotate (new Vector3 (0, 358, 0));
 				currentPosGOB.Add (posGOB [splitPos1 [0], splitPos1 [1], splitPos1 [2]], gob2);
 				trueGOB [splitPos1 [0], splitPos1 [1], splitPos1 [2]] = true;
@@ -506,7 +506,7 @@ public class GamePlay : MonoBehaviour {
 				} else if (UIManager.uiInstance.barStar3.activeSelf) {
 					UIManager.uiInstance.gameOver (1);
 				}
-				UIManager.uiInstance.nextLeveData ();
+				UIManager.uiInstance.nextLevelData ();
 			
 			}
 		
@@ -534,7 +534,7 @@ public class GamePlay : MonoBehaviour {
 					
 					}
 					if (seShuffle == 5) {
-						resuemClick ();
+						resumeClick ();
 						milliShuffle = 0f;
 						seShuffle = 0f;
 						shuffleBool = false;
@@ -1007,7 +1007,7 @@ public class GamePlay : MonoBehaviour {
 	/// Returns tiles to idVector3Pos, which shuffleFun has already rewritten, so they land on their
 	/// new positions.
 	/// </summary>
-	public void resuemClick ()
+	public void resumeClick ()
 	{
 		groupArray [groupIndex].SetActive (false);
 		

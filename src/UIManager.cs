@@ -459,14 +459,14 @@ public class UIManager : MonoBehaviour
 
     }
     #region UiButtons
-    public void anyUIButtonRelease(string nameOfTheButton, GameObject clickeObject)
+    public void anyUIButtonRelease(string nameOfTheButton, GameObject clickedObject)
     {
     }
-    public void anyUIButtonPress(string nameOfTheButton, GameObject clickeObject)
+    public void anyUIButtonPress(string nameOfTheButton, GameObject clickedObject)
     {
     }
 
-    public void anyUIButtonClick(string nameOfTheButton, GameObject clickeObject)
+    public void anyUIButtonClick(string nameOfTheButton, GameObject clickedObject)
     {
         SoundSettings.soundToPlayRef = SOUNDSTOPLAY.BUTTONCLICK;
         SoundSettings.soundSettingIns.soundsPlayFun();
@@ -850,7 +850,7 @@ public class UIManager : MonoBehaviour
                 hudBottomLeft.SetActive(true);
                 hudtopLeft.SetActive(true);
                 pauseWindow.SetActive(false);
-                GamePlay.gamePlayInstance.resuemClick();
+                GamePlay.gamePlayInstance.resumeClick();
                 currentScreenName = "PAUSE";
                 if (PlayerPrefs.GetString("MUSIC") == "TRUE")
                 {
@@ -877,7 +877,7 @@ public class UIManager : MonoBehaviour
                 PlayerPrefs.SetString("RESTART", "t");
                 PlayerPrefs.SetString("MENU", "f");
                 currentScreenName = "PAUSE";
-                nextLeveData();
+                nextLevelData();
                 currentModeName = nextModeName;
                 currentLevelName = nextLevelName;
                 currentLevelNo = nextCurrentLevelNo;
@@ -936,7 +936,7 @@ public class UIManager : MonoBehaviour
 
         || nameOfTheButton == "56" || nameOfTheButton == "57" || nameOfTheButton == "58" || nameOfTheButton == "59" || nameOfTheButton == "60")
         {
-            if (clickeObject.GetComponentInChildren<UISprite>().spriteName == "levelselection_button")
+            if (clickedObject.GetComponentInChildren<UISprite>().spriteName == "levelselection_button")
             {
                 if (currentModeName == "KIDDIE")
                 {
@@ -983,20 +983,20 @@ public class UIManager : MonoBehaviour
     #endregion
     #region ELEMENTFUNCTIONS
 
-    public void nextLeveData()
+    public void nextLevelData()
     {
 
         switch (currentModeName)
         {
             case "KIDDIE":
                 string[] splitValues = currentLevelNo.Split(' ');
-                int tempLevlNo = int.Parse(splitValues[1]);
+                int tempLevelNo = int.Parse(splitValues[1]);
                 nextModeName = currentModeName;
-                tempLevlNo++;
-                if (tempLevlNo <= 30)
+                tempLevelNo++;
+                if (tempLevelNo <= 30)
                 {
-                    nextLevelName = "K" + tempLevlNo;
-                    nextCurrentLevelNo = "JellyBite " + tempLevlNo;
+                    nextLevelName = "K" + tempLevelNo;
+                    nextCurrentLevelNo = "JellyBite " + tempLevelNo;
                     if (PlayerPrefs.GetString(nextLevelName) == "f") PlayerPrefs.SetString(nextLevelName, "t.0");
                 }
                 else
@@ -1007,13 +1007,13 @@ public class UIManager : MonoBehaviour
                 break;
             case "EASY":
                 string[] splitValues1 = currentLevelNo.Split(' ');
-                int tempLevlNo1 = int.Parse(splitValues1[1]);
+                int tempLevelNo1 = int.Parse(splitValues1[1]);
                 nextModeName = currentModeName;
-                tempLevlNo1++;
-                if (tempLevlNo1 <= 30)
+                tempLevelNo1++;
+                if (tempLevelNo1 <= 30)
                 {
-                    nextLevelName = "E" + tempLevlNo1;
-                    nextCurrentLevelNo = "ChocoChunk " + tempLevlNo1;
+                    nextLevelName = "E" + tempLevelNo1;
+                    nextCurrentLevelNo = "ChocoChunk " + tempLevelNo1;
                     if (PlayerPrefs.GetString(nextLevelName) == "f") PlayerPrefs.SetString(nextLevelName, "t.0");
                 }
                 else
@@ -1026,13 +1026,13 @@ public class UIManager : MonoBehaviour
                 string[] splitValues2 = currentLevelNo.Split(' ');
                 Debug.Log("current level: " + splitValues2[0]);
                 Debug.Log("current level: " + splitValues2[1]);
-                int tempLevlNo2 = int.Parse(splitValues2[1]);
+                int tempLevelNo2 = int.Parse(splitValues2[1]);
                 nextModeName = currentModeName;
-                tempLevlNo2++;
-                if (tempLevlNo2 <= 30)
+                tempLevelNo2++;
+                if (tempLevelNo2 <= 30)
                 {
-                    nextLevelName = "N" + tempLevlNo2;
-                    nextCurrentLevelNo = "SugarRush " + tempLevlNo2;
+                    nextLevelName = "N" + tempLevelNo2;
+                    nextCurrentLevelNo = "SugarRush " + tempLevelNo2;
                     if (PlayerPrefs.GetString(nextLevelName) == "f") PlayerPrefs.SetString(nextLevelName, "t.0");
                 }
                 else
@@ -1046,13 +1046,13 @@ public class UIManager : MonoBehaviour
                 Debug.Log("data - 0 " + splitValues3[0]);
                 Debug.Log("data - 1 " + splitValues3[1]);
 
-                int tempLevlNo3 = int.Parse(splitValues3[1]);
+                int tempLevelNo3 = int.Parse(splitValues3[1]);
                 nextModeName = currentModeName;
-                tempLevlNo3++;
-                if (tempLevlNo3 <= 60)
+                tempLevelNo3++;
+                if (tempLevelNo3 <= 60)
                 {
-                    nextLevelName = "H" + tempLevlNo3;
-                    nextCurrentLevelNo = "CandyCrunch " + tempLevlNo3;
+                    nextLevelName = "H" + tempLevelNo3;
+                    nextCurrentLevelNo = "CandyCrunch " + tempLevelNo3;
                     if (PlayerPrefs.GetString(nextLevelName) == "f") PlayerPrefs.SetString(nextLevelName, "t.0");
                 }
                 else
@@ -1064,7 +1064,7 @@ public class UIManager : MonoBehaviour
         }
 
     }
-    string tfForLeves(string levelName_, string mode_)
+    string tfForLevels(string levelName_, string mode_)
     {
         switch (mode_)
         {
@@ -1304,7 +1304,7 @@ public class UIManager : MonoBehaviour
                 dot3.SetActive(true);
                 dot4.SetActive(false);
                 KiddieWindow.SetActive(true);
-                if (tfForLeves("K15", "KIDDIE") == "t")
+                if (tfForLevels("K15", "KIDDIE") == "t")
                 {
                     currentScreenNo = "SCREENTWO";
                     dot2.GetComponentInChildren<UISprite>().spriteName = "nav_candyoff";
@@ -1322,7 +1322,7 @@ public class UIManager : MonoBehaviour
                         }
                     }
                 }
-                else if (tfForLeves("K15", "KIDDIE") == "f")
+                else if (tfForLevels("K15", "KIDDIE") == "f")
                 {
                     currentScreenNo = "SCREENONE";
                     dot2.GetComponentInChildren<UISprite>().spriteName = "nav_candyon";
@@ -1348,7 +1348,7 @@ public class UIManager : MonoBehaviour
                 dot3.SetActive(true);
                 dot4.SetActive(false);
                 EasyWindow.SetActive(true);
-                if (tfForLeves("E15", "EASY") == "t")
+                if (tfForLevels("E15", "EASY") == "t")
                 {
                     currentScreenNo = "SCREENTWO";
                     dot2.GetComponentInChildren<UISprite>().spriteName = "nav_candyoff";
@@ -1366,7 +1366,7 @@ public class UIManager : MonoBehaviour
                         }
                     }
                 }
-                else if (tfForLeves("E15", "EASY") == "f")
+                else if (tfForLevels("E15", "EASY") == "f")
                 {
                     currentScreenNo = "SCREENONE";
                     dot2.GetComponentInChildren<UISprite>().spriteName = "nav_candyon";
@@ -1392,7 +1392,7 @@ public class UIManager : MonoBehaviour
                 dot3.SetActive(true);
                 dot4.SetActive(false);
                 NormalWindow.SetActive(true);
-                if (tfForLeves("N15", "NORMAL") == "t")
+                if (tfForLevels("N15", "NORMAL") == "t")
                 {
                     currentScreenNo = "SCREENTWO";
                     dot2.GetComponentInChildren<UISprite>().spriteName = "nav_candyoff";
@@ -1410,7 +1410,7 @@ public class UIManager : MonoBehaviour
                         }
                     }
                 }
-                else if (tfForLeves("N15", "NORMAL") == "f")
+                else if (tfForLevels("N15", "NORMAL") == "f")
                 {
                     currentScreenNo = "SCREENONE";
                     dot2.GetComponentInChildren<UISprite>().spriteName = "nav_candyon";
@@ -1436,7 +1436,7 @@ public class UIManager : MonoBehaviour
                 dot3.SetActive(true);
                 dot4.SetActive(true);
                 HardWindow.SetActive(true);
-                if (tfForLeves("H45", "HARD") == "t")
+                if (tfForLevels("H45", "HARD") == "t")
                 {
                     currentScreenNo = "SCREENFOUR";
                     dot1.GetComponentInChildren<UISprite>().spriteName = "nav_candyoff";
@@ -1456,7 +1456,7 @@ public class UIManager : MonoBehaviour
                         }
                     }
                 }
-                else if (tfForLeves("H30", "HARD") == "t")
+                else if (tfForLevels("H30", "HARD") == "t")
                 {
                     currentScreenNo = "SCREENTHREE";
                     dot1.GetComponentInChildren<UISprite>().spriteName = "nav_candyoff";
@@ -1476,7 +1476,7 @@ public class UIManager : MonoBehaviour
                         }
                     }
                 }
-                else if (tfForLeves("H15", "HARD") == "t")
+                else if (tfForLevels("H15", "HARD") == "t")
                 {
                     currentScreenNo = "SCREENTWO";
                     dot1.GetComponentInChildren<UISprite>().spriteName = "nav_candyoff";
@@ -1496,7 +1496,7 @@ public class UIManager : MonoBehaviour
                         }
                     }
                 }
-                else if (tfForLeves("H15", "HARD") == "f")
+                else if (tfForLevels("H15", "HARD") == "f")
                 {
                     currentScreenNo = "SCREENONE";
 
@@ -1517,7 +1517,7 @@ public class UIManager : MonoBehaviour
                         }
                     }
                 }
-                else if (tfForLeves("H30", "HARD") == "f")
+                else if (tfForLevels("H30", "HARD") == "f")
                 {
                     currentScreenNo = "SCREENTWO";
                     dot1.GetComponentInChildren<UISprite>().spriteName = "nav_candyoff";
@@ -1537,7 +1537,7 @@ public class UIManager : MonoBehaviour
                         }
                     }
                 }
-                else if (tfForLeves("H45", "HARD") == "f")
+                else if (tfForLevels("H45", "HARD") == "f")
                 {
                     currentScreenNo = "SCREENTHREE";
                     dot1.GetComponentInChildren<UISprite>().spriteName = "nav_candyoff";

@@ -26,11 +26,11 @@ public class GamePlay : MonoBehaviour {
 	/// </summary>
 	private Dictionary<Vector3,GameObject> currentPosGOB;
 	/// <summary>
-	/// Maps instance id to grid indices [row, column, layer]. idXMLVALUE mirrors it and is also
+	/// Maps instance id to grid indices [row, column, layer]. idXmlValueCopy mirrors it and is also
 	/// used as scratch space while shuffling.
 	/// </summary>
 	private Dictionary<int,int[]> idXmlValue;
-	private Dictionary<int,int[]> idXMLVALUE;
+	private Dictionary<int,int[]> idXmlValueCopy;
 	/// <summary>
 	/// Home position of each tile. Tiles animate away and back, so their current transform is not
 	/// reliable as a home position.
@@ -113,7 +113,7 @@ public class GamePlay : MonoBehaviour {
 		unblockedGOB = new bool[21, 31, 5];
 		currentPosGOB.Clear();
 		idXmlValue.Clear();
-		idXMLVALUE.Clear();
+		idXmlValueCopy.Clear();
 		idVector3Pos.Clear();
 		listGOB.Clear();
 		currentHighlightedGOB.Clear();
@@ -164,7 +164,7 @@ public class GamePlay : MonoBehaviour {
 		unblockedGOB = new bool[21, 31, 6];
 		currentPosGOB = new Dictionary<Vector3,GameObject> ();
 		idXmlValue = new Dictionary<int,int[]> ();
-		idXMLVALUE = new Dictionary<int,int[]> ();
+		idXmlValueCopy = new Dictionary<int,int[]> ();
 		idVector3Pos = new Dictionary<int,Vector3> ();
 		listGOB = new List<GameObject> ();
 		deletedGOB1 = new List<GameObject> ();
@@ -229,7 +229,7 @@ public class GamePlay : MonoBehaviour {
 			trueGOB [splitPos [0], splitPos [1], splitPos [2]] = true;
 			
 			idXmlValue.Add (gob1.GetInstanceID (), splitPos);
-			idXMLVALUE.Add (gob1.GetInstanceID (), splitPos);
+			idXmlValueCopy.Add (gob1.GetInstanceID (), splitPos);
 			
 			listGOB.Add (gob1);
 			idVector3Pos.Add (gob1.GetInstanceID (), gob1.transform.position);
@@ -249,7 +249,7 @@ public class GamePlay : MonoBehaviour {
 				trueGOB [splitPos1 [0], splitPos1 [1], splitPos1 [2]] = true;
 				
 				idXmlValue.Add (gob2.GetInstanceID (), splitPos1);
-				idXMLVALUE.Add (gob2.GetInstanceID (), splitPos1);
+				idXmlValueCopy.Add (gob2.GetInstanceID (), splitPos1);
 				
 				listGOB.Add (gob2);
 				idVector3Pos.Add (gob2.GetInstanceID (), gob2.transform.position);
@@ -1062,8 +1062,8 @@ public class GamePlay : MonoBehaviour {
 			idXmlValue [listGOB [tempValue - 2].GetInstanceID ()] = v1;
 			idXmlValue [listGOB [tempValue - 1].GetInstanceID ()] = v2;
         
-			idXMLVALUE [listGOB [tempValue - 2].GetInstanceID ()] = v1;
-			idXMLVALUE [listGOB [tempValue - 1].GetInstanceID ()] = v2;
+			idXmlValueCopy [listGOB [tempValue - 2].GetInstanceID ()] = v1;
+			idXmlValueCopy [listGOB [tempValue - 1].GetInstanceID ()] = v2;
         
 			trueGOB [v1 [0], v1 [1], v1 [2]] = true;
 			trueGOB [v2 [0], v2 [1], v2 [2]] = true;
@@ -1118,7 +1118,7 @@ public class GamePlay : MonoBehaviour {
 			
 			idXmlValue [listGobHighlighted [0].GetInstanceID ()] = splitPos;
 			
-			idXMLVALUE [listGobHighlighted [0].GetInstanceID ()] = splitPos;
+			idXmlValueCopy [listGobHighlighted [0].GetInstanceID ()] = splitPos;
 			
 			
 			unblockedGOB [splitPos [0], splitPos [1], splitPos [2]] = true;
@@ -1137,17 +1137,17 @@ public class GamePlay : MonoBehaviour {
 		List<int> shuffledIndex = returnsRandomValues (listGOB.Count, listGOB);
 		
 		
-		idXMLVALUE.Clear ();
-		idXMLVALUE = new Dictionary<int, int[]> ();
+		idXmlValueCopy.Clear ();
+		idXmlValueCopy = new Dictionary<int, int[]> ();
 		for (int i = 0; i < listGOB.Count; i++) {
 			listGOB [i].transform.position = idVector3Pos [listGOB [shuffledIndex [i]].GetInstanceID ()];
 			currentPosGOB.Add (listGOB [i].transform.position, listGOB [i]);
 			
-			idXMLVALUE.Add (listGOB [i].GetInstanceID (), idXmlValue [listGOB [shuffledIndex [i]].GetInstanceID ()]);
+			idXmlValueCopy.Add (listGOB [i].GetInstanceID (), idXmlValue [listGOB [shuffledIndex [i]].GetInstanceID ()]);
 		}
 		for (int i = 0; i < listGOB.Count; i++) {
 			
-			idXmlValue [listGOB [i].GetInstanceID ()] = idXMLVALUE [listGOB [i].GetInstanceID ()];
+			idXmlValue [listGOB [i].GetInstanceID ()] = idXmlValueCopy [listGOB [i].GetInstanceID ()];
 			idVector3Pos [listGOB [i].GetInstanceID ()] = listGOB [i].transform.position;
 			
 		}
@@ -1187,8 +1187,8 @@ public class GamePlay : MonoBehaviour {
 							idXmlValue [listGOB [j].GetInstanceID ()] = values2;
 							idXmlValue [listGobHighlighted [listGobHighlighted.Count - 1].GetInstanceID ()] = values1;
 						
- 							idXMLVALUE [listGOB [j].GetInstanceID ()] = values2;
-							idXMLVALUE [listGobHighlighted [listGobHighlighted.Count - 1].GetInstanceID ()] = values1;
+ 							idXmlValueCopy [listGOB [j].GetInstanceID ()] = values2;
+							idXmlValueCopy [listGobHighlighted [listGobHighlighted.Count - 1].GetInstanceID ()] = values1;
 						
 							idVector3Pos [listGOB [j].GetInstanceID ()] = pos2;
 							idVector3Pos [listGobHighlighted [listGobHighlighted.Count - 1].GetInstanceID ()] = pos1;

@@ -25,10 +25,9 @@ public class LevelUnlock : MonoBehaviour {
 		switch (UIManager.currentModeName) {
 		case "KIDDIE":
 			displayMode = "K";
-			string displayString = PlayerPrefs.GetString(displayMode+gameObject.name);
 			// Splitting "t.2" on '.' gives {"t","2"}. A value whose first field is neither "t" nor
 			// "f" changes nothing.
-			string[] r = displayString.Split ('.');
+			string[] r = PlayerPrefs.GetString(displayMode+gameObject.name).Split ('.');
 			
 			// Locked: swap to the locked sprite and hide all four star objects.
 			if(r[0]=="f")
@@ -95,8 +94,7 @@ public class LevelUnlock : MonoBehaviour {
 		// Same rules as KIDDIE, read under the "E" prefix.
 		case "EASY":
 			displayMode = "E";
-			string displayString1 = PlayerPrefs.GetString(displayMode+gameObject.name);
-			string[] r1 = displayString1.Split ('.');
+			string[] r1 = PlayerPrefs.GetString(displayMode+gameObject.name).Split ('.');
 			
 			if(r1[0]=="f")
 			{
@@ -154,8 +152,7 @@ public class LevelUnlock : MonoBehaviour {
 		// Same rules as KIDDIE, read under the "N" prefix.
 		case "NORMAL":
 			displayMode = "N";
-			string displayString2 = PlayerPrefs.GetString(displayMode+gameObject.name);
-			string[] r2 = displayString2.Split ('.');
+			string[] r2 = PlayerPrefs.GetString(displayMode+gameObject.name).Split ('.');
 			
 			if(r2[0]=="f")
 			{
@@ -214,8 +211,7 @@ public class LevelUnlock : MonoBehaviour {
 		// Same rules as KIDDIE, read under the "H" prefix.
 		case "HARD":
 			displayMode = "H";
-			string displayString3 = PlayerPrefs.GetString(displayMode+gameObject.name);
-			string[] r3 = displayString3.Split ('.');
+			string[] r3 = PlayerPrefs.GetString(displayMode+gameObject.name).Split ('.');
 			
 			if(r3[0]=="f")
 			{

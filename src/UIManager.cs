@@ -273,8 +273,7 @@ public class UIManager : MonoBehaviour
         }
         if (PlayerPrefs.GetString("MENU") == "t")
         {
-            string hints = PlayerPrefs.GetString("HINT");
-            this.noOfHints = int.Parse(hints);
+            this.noOfHints = int.Parse(PlayerPrefs.GetString("HINT"));
             PlayerPrefs.SetString("RESTART", "f");
             PlayerPrefs.SetString("MENU", "t");
             currentModeName = string.Empty;
@@ -287,8 +286,7 @@ public class UIManager : MonoBehaviour
         else if (PlayerPrefs.GetString("RESTART") == "t")
         {
 
-            string hints = PlayerPrefs.GetString("HINT");
-            this.noOfHints = int.Parse(hints);
+            this.noOfHints = int.Parse(PlayerPrefs.GetString("HINT"));
             PlayerPrefs.SetString("RESTART", "f");
             PlayerPrefs.SetString("MENU", "t");
             reStartHud();
@@ -301,8 +299,7 @@ public class UIManager : MonoBehaviour
         else if (PlayerPrefs.GetString("LEVELS") == "t")
         {
 
-            string hints = PlayerPrefs.GetString("HINT");
-            this.noOfHints = int.Parse(hints);
+            this.noOfHints = int.Parse(PlayerPrefs.GetString("HINT"));
             PlayerPrefs.SetString("RESTART", "f");
             PlayerPrefs.SetString("MENU", "t");
             PlayerPrefs.SetString("LEVELS", "f");
@@ -1069,21 +1066,13 @@ public class UIManager : MonoBehaviour
         switch (mode_)
         {
             case "KIDDIE":
-                string kiddieLvl = PlayerPrefs.GetString(levelName_);
-                string[] Ksplit = kiddieLvl.Split('.');
-                return Ksplit[0];
+                return PlayerPrefs.GetString(levelName_).Split('.')[0];
             case "EASY":
-                string easyLvl = PlayerPrefs.GetString(levelName_);
-                string[] Esplit = easyLvl.Split('.');
-                return Esplit[0];
+                return PlayerPrefs.GetString(levelName_).Split('.')[0];
             case "NORMAL":
-                string normalLvl = PlayerPrefs.GetString(levelName_);
-                string[] Nsplit = normalLvl.Split('.');
-                return Nsplit[0];
+                return PlayerPrefs.GetString(levelName_).Split('.')[0];
             case "HARD":
-                string HardLvl = PlayerPrefs.GetString(levelName_);
-                string[] Hsplit = HardLvl.Split('.');
-                return Hsplit[0];
+                return PlayerPrefs.GetString(levelName_).Split('.')[0];
             default:
                 return string.Empty;
         }

@@ -76,13 +76,13 @@ public class GamePlay : MonoBehaviour {
 	
 	[SerializeField]
 	private UILabel ShufflingText;
-	//viewport dimentions
+	//viewport dimensions
 	private Vector3 bottomLeft;
 	private Vector3 bottomRight;
 	private Vector3 topLeft;
 	private Vector3 topRight;
 	
-	//world refernces
+	//world references
 	private Vector3 bottomLeftRef;
 	private Vector3 bottomRightRef;
 	private Vector3 topLeftRef;

@@ -1610,7 +1610,7 @@ public class UIManager : MonoBehaviour
             GameOverStars[0].gameObject.SetActive(true); GameOverStars[1].gameObject.SetActive(true); GameOverStars[2].gameObject.SetActive(true);
         }
     }
-    #region auxiliaryFucntions
+    #region auxiliaryFunctions
     private void levelInit()
     {
         ModeWindow.SetActive(false);

@@ -1066,11 +1066,8 @@ public class UIManager : MonoBehaviour
         switch (mode_)
         {
             case "KIDDIE":
-                return PlayerPrefs.GetString(levelName_).Split('.')[0];
             case "EASY":
-                return PlayerPrefs.GetString(levelName_).Split('.')[0];
             case "NORMAL":
-                return PlayerPrefs.GetString(levelName_).Split('.')[0];
             case "HARD":
                 return PlayerPrefs.GetString(levelName_).Split('.')[0];
             default:
